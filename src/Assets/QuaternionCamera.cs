@@ -19,7 +19,7 @@ public class QuaternionCamera : MonoBehaviour
     public void ToAngleAxis(out float angle, out Vector3 axis)
     {
         //assume q is normalized
-        angle = 2 * Mathf.Acos(this.w);
+        angle = 2 * Mathf.Acos(this.w) * Mathf.Rad2Deg;
         //assume angle != 2npi
         axis.x = this.x / Mathf.Sin(angle * Mathf.Deg2Rad / 2);
         axis.y = this.y / Mathf.Sin(angle * Mathf.Deg2Rad / 2);
@@ -35,6 +35,7 @@ public class QuaternionCamera : MonoBehaviour
         this.z = axis.z;
         this.w = Mathf.Sqrt(
             fromDirection.magnitude * fromDirection.magnitude * toDirection.magnitude * toDirection.magnitude) + Vector3.Dot(fromDirection, toDirection);
+        this.Normalize();
     }
    
     public void setLookRotation(
@@ -48,12 +49,14 @@ public class QuaternionCamera : MonoBehaviour
         Vector3 view,
         Vector3 up)
     {
-        Vector3 axis = Vector3.Cross(up, view);
-        this.w = Mathf.Sqrt(1f + axis.x + up.y + view.z);
+        view = view.normalized;
+        Vector3 axis = Vector3.Cross(up, view).normalized;
+        up = Vector3.Cross(view, axis);
+        this.w = Mathf.Sqrt(1f + axis.x + up.y + view.z) * 0.5f;
         float num = 1f / (4f * this.w);
         this.x = (up.z - view.y) * num;
         this.y = (view.x - axis.z) * num;
-        this.z = (axis.z - up.x) * num;
+        this.z = (axis.y - up.x) * num;
     }
 
 
@@ -100,7 +103,7 @@ public class QuaternionCamera : MonoBehaviour
 
     public static float Angle(QuaternionCamera a, QuaternionCamera b)
     {
-        return (float)Mathf.Acos(Dot(a, b)) ;
+        return (float)Mathf.Acos(Math.Abs(Dot(a, b))) * 2 * Mathf.Rad2Deg;
     }
 
     public static QuaternionCamera AngleAxis(float angle, Vector3 axis)
@@ -125,18 +128,21 @@ public class QuaternionCamera : MonoBehaviour
         q.z = axis.z;
         q.w = Mathf.Sqrt(
             fromDirection.magnitude * fromDirection.magnitude * toDirection.magnitude * toDirection.magnitude) + Vector3.Dot(fromDirection, toDirection);
+        q.Normalize();
         return q;
     }
 
     public static QuaternionCamera LookRotation(Vector3 forward, Vector3 upwards)
     {
-        Vector3 axis = Vector3.Cross(upwards, forward);
+        forward = forward.normalized;
+        Vector3 axis = Vector3.Cross(upwards, forward).normalized;
+        upwards = Vector3.Cross(forward, axis);
         QuaternionCamera q = new QuaternionCamera(0, 0, 0, 0);
-        q.w = Mathf.Sqrt(1f + axis.x + upwards.y + forward.z);
+        q.w = Mathf.Sqrt(1f + axis.x + upwards.y + forward.z) * 0.5f;
         float num = 1f / (4f * q.w);
         q.x = (upwards.z - forward.y) * num;
         q.y = (forward.x - axis.z) * num;
-        q.z = (axis.z - upwards.x) * num;
+        q.z = (axis.y - upwards.x) * num;
 
         return q;
     }
@@ -242,6 +248,7 @@ public class QuaternionCamera : MonoBehaviour
     }
     public static QuaternionCamera Inverse(QuaternionCamera rotation)
     {
+        rotation = new QuaternionCamera(rotation.x, rotation.y, rotation.z, rotation.w);
         float m = rotation.x * rotation.x + rotation.y * rotation.y + rotation.z * rotation.z + rotation.w * rotation.w;
 
         rotation.x = -rotation.x;

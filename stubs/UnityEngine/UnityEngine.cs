@@ -14,6 +14,7 @@ namespace UnityEngine
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 left => new Vector3(-1, 0, 0);
         public float magnitude => MathF.Sqrt(Dot(this, this));
+        public Vector3 normalized => this * (1f / magnitude);
 
         public static Vector3 Cross(Vector3 a, Vector3 b) =>
             new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
@@ -39,6 +40,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Deg2Rad = MathF.PI / 180f;
+        public const float Rad2Deg = 180f / MathF.PI;
         public static float Acos(float f) => MathF.Acos(f);
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
