@@ -38,17 +38,17 @@ public class CameraTests
     {
         Engine.Frame(camera, "W");
         Engine.Frame(camera, "click W");
-        Near(camera.transform.position, 0, 0, 16);
+        Near(camera.transform.position, 0, 0, 2.5f);
         Engine.Frame(camera, "click");
         Near(camera.transform.position, 0, 0, 1);
     }
 
     [Fact]
-    public void FlyThroughMouseTurnsPitchStopsAt90AndWMovesAlongForward()
+    public void FlyThroughMouseTurnsPitchStopsAt90AndWMovesAlongForwardPerSecond()
     {
         Engine.Frame(camera, "click mouse=6,0");
         Near(camera.transform.localRotation, 0, 0.7071f, 0, 0.7071f);
         Engine.Frame(camera, "mouse=0,10 W");
-        Near(camera.transform.position, 0, 15, 0);
+        Near(camera.transform.position, 0, 1.5f, 0);
     }
 }

@@ -36,6 +36,8 @@ public class QuaternionCameraTests
         Near((Quaternion)QuaternionCamera.RotateTowards(identity, threeQuarters, 10), 0, -0.0872f, 0, 0.9962f);
         QuaternionCamera near = QuaternionCamera.AngleAxis(5, Vector3.up);
         Assert.Same(near, QuaternionCamera.RotateTowards(identity, near, 10));
+        QuaternionCamera eight = QuaternionCamera.AngleAxis(8, Vector3.up);
+        Assert.Same(eight, QuaternionCamera.RotateTowards(eight, eight, 10));
     }
 
     [Fact]

@@ -103,7 +103,7 @@ public class QuaternionCamera : MonoBehaviour
 
     public static float Angle(QuaternionCamera a, QuaternionCamera b)
     {
-        return (float)Mathf.Acos(Math.Abs(Dot(a, b))) * 2 * Mathf.Rad2Deg;
+        return (float)Mathf.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
     }
 
     public static QuaternionCamera AngleAxis(float angle, Vector3 axis)

@@ -41,9 +41,9 @@ public class theCamera : MonoBehaviour
 
             // WASD camera movement
             this.transform.position +=
-                this.transform.forward * this.moveSpeed * Input.GetAxis("Vertical");
+                this.transform.forward * this.moveSpeed * Input.GetAxis("Vertical") * Time.deltaTime;
             this.transform.position +=
-                this.transform.right * this.moveSpeed * Input.GetAxis("Horizontal");
+                this.transform.right * this.moveSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
         
         
     }
