@@ -265,22 +265,22 @@ public class QuaternionCamera : MonoBehaviour
     public static Vector3 operator *(QuaternionCamera quat, Vector3 vec)
     {
 
-        float num1 = quat.x * 2f;
-        float num2 = quat.y * 2f;
-        float num3 = quat.z * 2f;
-        float num4 = quat.x * num1;
-        float num5 = quat.y * num2;
-        float num6 = quat.z * num3;
-        float num7 = quat.x * num2;
-        float num8 = quat.x * num3;
-        float num9 = quat.y * num3;
-        float num10 = quat.w * num1;
-        float num11 = quat.w * num2;
-        float num12 = quat.w * num3;
+        float x2 = quat.x * 2f;
+        float y2 = quat.y * 2f;
+        float z2 = quat.z * 2f;
+        float xx2 = quat.x * x2;
+        float yy2 = quat.y * y2;
+        float zz2 = quat.z * z2;
+        float xy2 = quat.x * y2;
+        float xz2 = quat.x * z2;
+        float yz2 = quat.y * z2;
+        float wx2 = quat.w * x2;
+        float wy2 = quat.w * y2;
+        float wz2 = quat.w * z2;
         Vector3 result;
-        result.x = (1f - (num5 + num6)) * vec.x + (num7 - num12) * vec.y + (num8 + num11) * vec.z;
-        result.y = (num7 + num12) * vec.x + (1f - (num4 + num6)) * vec.y + (num9 - num10) * vec.z;
-        result.z = (num8 - num11) * vec.x + (num9 + num10) * vec.y + (1f - (num4 + num5)) * vec.z;
+        result.x = (1f - (yy2 + zz2)) * vec.x + (xy2 - wz2) * vec.y + (xz2 + wy2) * vec.z;
+        result.y = (xy2 + wz2) * vec.x + (1f - (xx2 + zz2)) * vec.y + (yz2 - wx2) * vec.z;
+        result.z = (xz2 - wy2) * vec.x + (yz2 + wx2) * vec.y + (1f - (xx2 + yy2)) * vec.z;
         return result;
     }
 
