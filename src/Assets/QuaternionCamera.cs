@@ -50,13 +50,13 @@ public class QuaternionCamera : MonoBehaviour
         Vector3 up)
     {
         view = view.normalized;
-        Vector3 axis = Vector3.Cross(up, view).normalized;
-        up = Vector3.Cross(view, axis);
-        this.w = Mathf.Sqrt(1f + axis.x + up.y + view.z) * 0.5f;
-        float num = 1f / (4f * this.w);
-        this.x = (up.z - view.y) * num;
-        this.y = (view.x - axis.z) * num;
-        this.z = (axis.y - up.x) * num;
+        Vector3 right = Vector3.Cross(up, view).normalized;
+        up = Vector3.Cross(view, right);
+        this.w = Mathf.Sqrt(1f + right.x + up.y + view.z) * 0.5f;
+        float oneOverFourW = 1f / (4f * this.w);
+        this.x = (up.z - view.y) * oneOverFourW;
+        this.y = (view.x - right.z) * oneOverFourW;
+        this.z = (right.y - up.x) * oneOverFourW;
     }
 
 
@@ -103,7 +103,7 @@ public class QuaternionCamera : MonoBehaviour
 
     public static float Angle(QuaternionCamera a, QuaternionCamera b)
     {
-        return (float)Mathf.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
+        return Mathf.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
     }
 
     public static QuaternionCamera AngleAxis(float angle, Vector3 axis)
@@ -135,14 +135,14 @@ public class QuaternionCamera : MonoBehaviour
     public static QuaternionCamera LookRotation(Vector3 forward, Vector3 upwards)
     {
         forward = forward.normalized;
-        Vector3 axis = Vector3.Cross(upwards, forward).normalized;
-        upwards = Vector3.Cross(forward, axis);
+        Vector3 right = Vector3.Cross(upwards, forward).normalized;
+        upwards = Vector3.Cross(forward, right);
         QuaternionCamera q = new QuaternionCamera(0, 0, 0, 0);
-        q.w = Mathf.Sqrt(1f + axis.x + upwards.y + forward.z) * 0.5f;
-        float num = 1f / (4f * q.w);
-        q.x = (upwards.z - forward.y) * num;
-        q.y = (forward.x - axis.z) * num;
-        q.z = (axis.y - upwards.x) * num;
+        q.w = Mathf.Sqrt(1f + right.x + upwards.y + forward.z) * 0.5f;
+        float oneOverFourW = 1f / (4f * q.w);
+        q.x = (upwards.z - forward.y) * oneOverFourW;
+        q.y = (forward.x - right.z) * oneOverFourW;
+        q.z = (right.y - upwards.x) * oneOverFourW;
 
         return q;
     }
