@@ -31,13 +31,13 @@ public static class Engine
         Time.deltaTime = 0.1f;
         foreach (string token in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
-            string[] d = token.StartsWith("mouse=") ? token.Substring(6).Split(',') : new string[0];
+            string[] mouse = token.StartsWith("mouse=") ? token.Substring(6).Split(',') : new string[0];
             if (token is "W" or "A" or "S" or "D")
                 Input.held.Add(Enum.Parse<KeyCode>(token));
             else if (token == "click")
                 Input.buttonsDown.Add(1);
-            else if (d.Length == 2 && float.TryParse(d[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float dx)
-                     && float.TryParse(d[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float dy))
+            else if (mouse.Length == 2 && float.TryParse(mouse[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float dx)
+                     && float.TryParse(mouse[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float dy))
             {
                 Input.mouseX += dx;
                 Input.mouseY += dy;
